@@ -109,18 +109,19 @@ public class JobTests
             ("buttonx", 100, 1400, -0.05f), ("buttondown", 100, 1000, 0), ("buttonleft", 100, 700, 0), ("buttonundo", 100, 100, -0.05f),
             ("buttonlminus", 2000, 1400, -0.05f), ("buttonup", 2000, 1000, 0), ("buttonright", 2000, 700, 0), ("buttonlplus", 2000, 100, -0.05f),
         };
-        var home = buttons.ToDictionary(b => b.name, b => Engine.objects.Single(o => o.name == b.name).transform.position);
+        Vector3 At(string name) => Engine.objects.Single(o => o.name == name).transform.position;
+        var home = buttons.ToDictionary(b => b.name, b => At(b.name));
         foreach (var (name, x, y, dy) in buttons)
         {
             Game.Run($"press {x} {y}");
             Assert.Equal(100f, Game.At<navigation>().x);
             foreach (var other in buttons)
             {
-                var position = Engine.objects.Single(o => o.name == other.name).transform.position;
+                var position = At(other.name);
                 Assert.Equal(other.name == name ? (home[name].x + 0.05f, home[name].y + dy) : (home[other.name].x, home[other.name].y), (position.x, position.y), new Near());
             }
             Game.Run("release 1000 700"); // a release in the top-left band would quit
-            Assert.All(buttons, b => Assert.Equal(home[b.name], Engine.objects.Single(o => o.name == b.name).transform.position));
+            Assert.All(buttons, b => Assert.Equal(home[b.name], At(b.name)));
         }
     }
 
