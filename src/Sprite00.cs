@@ -40,9 +40,9 @@ public class Sprite00 : MonoBehaviour
 			return;
 		}
 		
-		// The main texture must be a Texture2D for this cast; the url is used as a file name under
-		// the persistent data folder.
-		byte[] bytes = ((Texture2D)sprite.material.mainTexture).EncodeToPNG();
+		// The sprite's texture is written; the url is used as a file name under the persistent data
+		// folder.
+		byte[] bytes = sprite.sprite.texture.EncodeToPNG();
 		System.IO.File.WriteAllBytes(System.IO.Path.Combine(Application.persistentDataPath, url), bytes);
 	}
 

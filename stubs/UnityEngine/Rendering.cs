@@ -20,13 +20,10 @@ namespace UnityEngine
         }
     }
 
-    public class Texture : Object
+    public class Texture2D : Object
     {
         public int width, height;
-    }
 
-    public class Texture2D : Texture
-    {
         /// <summary>RGBA, 4 bytes a pixel, rows from the top.</summary>
         public readonly byte[] pixels;
 
@@ -50,26 +47,13 @@ namespace UnityEngine
         public Texture2D texture;
     }
 
-    public class Material : Object
-    {
-        public Texture mainTexture;
-    }
-
     public class Renderer : Component
     {
         public int sortingOrder;
-        public Material material = new Material();
     }
 
-    /// <summary>Draws its sprite's texture as its material's main texture.</summary>
     public class SpriteRenderer : Renderer
     {
-        Sprite current;
-
-        public Sprite sprite
-        {
-            get => current;
-            set { current = value; material.mainTexture = value?.texture; }
-        }
+        public Sprite sprite;
     }
 }
