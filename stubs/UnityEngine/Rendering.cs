@@ -47,13 +47,9 @@ namespace UnityEngine
         public Texture2D texture;
     }
 
-    public class Renderer : Component
+    public class SpriteRenderer : Component
     {
         public int sortingOrder;
-    }
-
-    public class SpriteRenderer : Renderer
-    {
         public Sprite sprite;
     }
 }
