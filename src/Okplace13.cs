@@ -34,7 +34,7 @@ public class Okplace13 : MonoBehaviour {
 		transform.position=v3;
 			// Map cell 0 sets the flag to 1; any other value clears it.
 			if (Robot.map[ypos*20+xpos]==0){
-				Robot.okplaces[num]=0+1;
+				Robot.okplaces[num]=1;
 			}else{
 				Robot.okplaces[num]=0;
 			}
