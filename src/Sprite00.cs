@@ -22,7 +22,7 @@ public class Sprite00 : MonoBehaviour
 		spr00y = Mathf.Abs((int)(-0.5 + transform.position.y / 0.72));
 
 
-		pathtst =  System.IO.Path.Combine(Application.persistentDataPath, "spr.png");
+		pathtst =  Path.Combine(Application.persistentDataPath, "spr.png");
 		// EncodeToPNG needs the texture to be readable, or it throws here.
 		tex = sprite.sprite.texture;
 		bytes = tex.EncodeToPNG();
@@ -43,7 +43,7 @@ public class Sprite00 : MonoBehaviour
 		// The sprite's texture is written; the url is used as a file name under the persistent data
 		// folder.
 		byte[] bytes = sprite.sprite.texture.EncodeToPNG();
-		System.IO.File.WriteAllBytes(System.IO.Path.Combine(Application.persistentDataPath, url), bytes);
+		File.WriteAllBytes(Path.Combine(Application.persistentDataPath, url), bytes);
 	}
 
 

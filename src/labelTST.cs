@@ -8,7 +8,7 @@ public class labelTST : MonoBehaviour {
    public float aspect;
    // Use this for initialization
    void Start() {
-      aspect = Screen.currentResolution.width / (float)2400;
+      aspect = Screen.currentResolution.width / 2400f;
       style.normal.textColor = Color.black;
       // 20 at 2400 px wide, e.g. 16 at 1920 px after truncation.
       style.fontSize = (int)(20f * aspect);  //Меняет размер текста

@@ -21,7 +21,7 @@ public class labeltext : MonoBehaviour {
       //Запуск музыки
       GetComponent<AudioSource>().PlayOneShot(music);
       // Scale factor against a 2400-pixel-wide screen, e.g. 1200 wide gives 0.5.
-      aspect = Screen.currentResolution.width / (float)2400;
+      aspect = Screen.currentResolution.width / 2400f;
       // Width over height, e.g. 1920x1080 gives about 1.78, which takes the wider header text
       // below.
       levelratio = ((float)Screen.currentResolution.width) / Screen.currentResolution.height;
