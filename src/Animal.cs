@@ -19,7 +19,6 @@ public class Animal : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        Vector3 pos = new Vector3(transform.position.x, transform.position.y, transform.position.y);
         sprite = GetComponent<SpriteRenderer>();
 		// The marker shows only while its slot in actldsnake equals its type; otherwise it is sent
 		// behind.

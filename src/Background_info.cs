@@ -14,7 +14,6 @@ public class Background_info : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        Vector3 pos = new Vector3(transform.position.x, transform.position.y, transform.position.y);
         sprite = GetComponent<SpriteRenderer>();
 		// Both checks run every frame and the later one wins. Above 18 spr2 shows, from 4 to 18
 		// spr1, and otherwise the Start sprite stays.

@@ -16,7 +16,6 @@ public class Bnimal : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        Vector3 pos = new Vector3(transform.position.x, transform.position.y, transform.position.y);
         sprite = GetComponent<SpriteRenderer>();
 		// Shows only when the slot in actldsnake holds 2, the value Animal never gets from the
 		// type below 2 rule.

@@ -19,7 +19,6 @@ public class Noe : MonoBehaviour {
 }
 
 	void Update () {
-		Vector3 v3=new Vector3(transform.position.x,transform.position.y,transform.position.y);
 		sprite=GetComponent<SpriteRenderer>();
 	// Shown in front only when inoe matches Robot.actldstate, otherwise sent behind.
 	if (inoe==Robot.actldstate){
