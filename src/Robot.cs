@@ -9,7 +9,7 @@ public class Robot : MonoBehaviour
 	public int ld46state;
 	public int[] ld46snake;
 	public static int[] actldsnake;
-	public static int debug;
+	public static int score;
 
 	public int ld46tmp = 59;
 	public int shipspeed = 12;
@@ -158,7 +158,7 @@ public class Robot : MonoBehaviour
 		ld46snake = new int[60];
 		actldsnake = new int[60];
 		ld46tmp = 59;
-		debug = 0;
+		score = 0;
 		dead = 0;
 
 		shipspeed = 12;
@@ -307,7 +307,7 @@ public class Robot : MonoBehaviour
 			ld46snake = new int [60];
 			actldsnake = new int [60];
 			ld46tmp = 59;
-			debug = 0;
+			score = 0;
 			dead = 0;
 		}
 		// Past 20 deaths the counter jumps back 300 frames, which keeps the panel raised until it
@@ -329,7 +329,7 @@ public class Robot : MonoBehaviour
 
 		}
 		if(ld46snake[22] > 0)
-			debug++;
+			score++;
 
 		ld46snake[22] = 0;
 		ld46snake[37] = 0;

@@ -40,8 +40,7 @@ public class labeltext : MonoBehaviour {
       // values.
       if (levelratio > 1.55f) { textik = "\n\n---------- KIA - MANIA      SCORE:"; }
       else { textik = "\n\n--------- KIA - MANIA     SCORE:"; }
-      // The score shown is Robot.debug.
-      textik = textik + Robot.debug.ToString();
+      textik = textik + Robot.score.ToString();
       if (levelratio > 1.55f) { textik = textik + "\n ----------------    LD#46 by Jaltador          DEADS:"; }
       else { textik = textik + "\n ----------------    LD#46 by Jaltador          DEADS:"; }
       textik = textik + Robot.dead.ToString();

@@ -43,7 +43,7 @@ static class Game
     public static void GuardUntilScore()
     {
         var robot = One<Robot>();
-        for (int frame = 0; frame < 6000 && Robot.debug == 0; frame++)
+        for (int frame = 0; frame < 6000 && Robot.score == 0; frame++)
         {
             Run("frames 1");
             var lane = robot.ld46cnt % 40 != 5 ? 0 : Robot.actldsnake[18] > 0 ? 3 : Robot.actldsnake[11] > 0 ? 2 : Robot.actldsnake[4] > 0 ? 1 : 0;

@@ -91,11 +91,11 @@ public class JobTests
         Game.Start(seed: 5);
         // The guard holds lane 1, so every animal falls at crossing 2.
         Game.Until(() => Robot.dead == 1);
-        Assert.Equal(0, Robot.debug);
+        Assert.Equal(0, Robot.score);
         Assert.EndsWith("DEADS:1", GUI.labels[0]);
 
         Game.GuardUntilScore();
-        Assert.Equal(1, Robot.debug);
+        Assert.Equal(1, Robot.score);
         Assert.Contains("SCORE:1\n", GUI.labels[0]);
     }
 

@@ -73,7 +73,7 @@ public class RuleTests
         Game.Start(seed: 2);
         Game.GuardUntilScore();
         Game.Until(() => Robot.dead > 20);
-        Assert.NotEqual(0, Robot.debug);
+        Assert.NotEqual(0, Robot.score);
         Game.Run("frames 1");
         var stream = (int[])Robot.actldsnake.Clone();
         Assert.Equal((-5f, 20), (Game.At<levnocompl>().y, Robot.dead));
@@ -81,7 +81,7 @@ public class RuleTests
         Assert.Equal((-5f, 20), (Game.At<levnocompl>().y, Robot.dead));
         Assert.Equal(stream, Robot.actldsnake);
         Game.Run("frames 2");
-        Assert.Equal((2f, 0, 0), (Game.At<levnocompl>().y, Robot.dead, Robot.debug));
+        Assert.Equal((2f, 0, 0), (Game.At<levnocompl>().y, Robot.dead, Robot.score));
         Assert.All(Robot.actldsnake, slot => Assert.Equal(0, slot));
         Assert.EndsWith("SCORE:0\n ----------------    LD#46 by Jaltador          DEADS:0", GUI.labels[0]);
     }
